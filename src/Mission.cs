@@ -97,6 +97,15 @@ public class Task
         this.param = param;
     }
 }
+/// <summary>
+/// 任务目标：名字和要拾取的物体
+/// </summary>
+[System.Serializable]
+public class Target
+{
+    public string name;
+    public GameObject obj;
+}
 [System.Serializable]
 public class Dialog
 {
