@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using ZenFulcrum.Track;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -13,6 +14,22 @@ public abstract class SceneTest
 		Config.type = "rollerCreate";
 		Config.modelList.Clear();
 		Application.platform = RuntimePlatform.LinuxPlayer;
+		AndroidJavaObject.calls.Clear();
+	}
+
+	protected static void Click(string button)
+	{
+		GameObject.Find(button).SendMessage("OnClick");
+	}
+
+	protected static Track Piece(string name)
+	{
+		return GameObject.Find(name).GetComponent<Track>();
+	}
+
+	protected static void Near(Vector3 expected, Vector3 actual)
+	{
+		Assert.True(Vector3.Distance(expected, actual) < 1e-3f, "expected " + expected + ", got " + actual);
 	}
 
 	protected static T Add<T>(string name) where T : Component, new()

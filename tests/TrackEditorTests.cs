@@ -12,21 +12,6 @@ public class TrackEditorTests : SceneTest
 		EditorScene.SendAll("Start");
 	}
 
-	internal static void Click(string button)
-	{
-		GameObject.Find(button).SendMessage("OnClick");
-	}
-
-	internal static Track Piece(string name)
-	{
-		return GameObject.Find(name).GetComponent<Track>();
-	}
-
-	internal static void Near(Vector3 expected, Vector3 actual)
-	{
-		Assert.True(Vector3.Distance(expected, actual) < 1e-3f, "expected " + expected + ", got " + actual);
-	}
-
 	[Fact]
 	public void CreateFollowsTheChainAndExtendsOnlyTheTail()
 	{
