@@ -2,8 +2,8 @@ using UnityEngine;
 using ZenFulcrum.Track;
 
 /// <summary>
-/// Appends one track piece after the current one; in challenge mode the number of tagged tracks is
-/// capped by maxTrackCount.
+/// Appends one track piece after the current one; in challenge mode at most maxTrackCount pieces are
+/// added, firstTrack not counted, as RefreshRemain shows.
 /// </summary>
 public class BtnCreateTrack : MonoBehaviour {
 
@@ -19,7 +19,7 @@ public class BtnCreateTrack : MonoBehaviour {
 	void OnClick(){
 		if(Config.type == "challenge"){
 			GameObject[] tracks = GameObject.FindGameObjectsWithTag("track");
-			if(tracks.Length >= BuildController.instant.maxTrackCount){
+			if(tracks.Length > BuildController.instant.maxTrackCount){
 				return;
 			}
 		}

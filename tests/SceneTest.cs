@@ -15,6 +15,7 @@ public abstract class SceneTest
 		Config.modelList.Clear();
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		AndroidJavaObject.calls.Clear();
+		GUILayout.pressed = null;
 	}
 
 	protected static void Click(string button)
