@@ -15,6 +15,8 @@ public abstract class SceneTest
 		Config.modelList.Clear();
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		AndroidJavaObject.calls.Clear();
+		AndroidJavaObject.replies.Clear();
+		Time.deltaTime = 0.02f;
 		GUILayout.pressed = null;
 	}
 
