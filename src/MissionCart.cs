@@ -23,6 +23,9 @@ public class MissionCart : MonoBehaviour
         if (collider.gameObject.tag == "target")
         {
             Destroy(collider.gameObject);
+            // Destroy lands at the frame's end, so the tasks are checked after the same short
+            // delay that the delete tool uses.
+            StartCoroutine(Wait(0.1f));
         }
     }
     #endregion
