@@ -18,8 +18,7 @@ public class BtnTest : MonoBehaviour {
 	void Update () {
 	}
 	/// <summary>
-	/// Deletes any old my.xml, then logs the root objects; the XML elements are built but never
-	/// written.
+	/// Deletes any old my.xml, then writes the scene and one element per root object to it.
 	/// </summary>
 	static private void ExportXML(){
 		//导出xml的路径
@@ -39,13 +38,19 @@ public class BtnTest : MonoBehaviour {
 		XmlElement scenesElement=xml.CreateElement("scenes");
 		//向当前"scenes"节点中添加一个"name"属性
 		scenesElement.SetAttribute("name", path);
+		root.AppendChild(scenesElement);
 
 		UnityEngine.Object[] objects = UnityEngine.Object.FindObjectsOfType(typeof(GameObject)); 
 		foreach (UnityEngine.Object o in objects) { 
 			GameObject go = (GameObject)o; 
 			if(go.transform.parent == null ){
 				Debug.Log("objs:"+go.name);
+				XmlElement goElement=xml.CreateElement("gameObject");
+				goElement.SetAttribute("name", go.name);
+				scenesElement.AppendChild(goElement);
 			}
 		}
+		xml.AppendChild(root);
+		xml.Save(xmlPath);
 	}
 }

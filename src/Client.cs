@@ -70,6 +70,9 @@ public class Client : MonoBehaviour {
 	void FixedUpdate(){
 
 	}
+	void OnGUI(){
+		StartConnect();
+	}
 	//连接服务器
 	void StartConnect(){
 		// GUILayout input must run inside OnGUI; the address is capped at 25 characters.
