@@ -15,7 +15,7 @@ public class BtnTrackBenderOther : MonoBehaviour {
 			// Sets both curve strengths to sqrt(2).
 			t.curveEndStrength = t.curveStartStrength = 1.4142135f;
 			// The end is set in local space: the same length straight ahead with no rotation.
-			t.TrackEnd = new SimpleTransform(new Vector3(0,0,length),new Quaternion());
+			t.TrackEnd = new SimpleTransform(new Vector3(0,0,length),Quaternion.identity);
 			if(t.NextTrack)t.NextTrack.TrackAbsoluteStart = t.TrackAbsoluteEnd;
 
 			t.Update();
