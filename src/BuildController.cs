@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using ZenFulcrum.Track;
 using UnityEngine.SceneManagement;
 
@@ -188,22 +189,22 @@ public class BuildController : MonoBehaviour {
 		Debug.Log("TrackName:"+name);
 	}
 	/// <summary>
-	/// Values are stored as strings, probably for LitJson; they are converted back with
-	/// float.Parse, which depends on the current culture.
+	/// Values are stored as strings, probably for LitJson; they are written and read back in the
+	/// invariant culture, so a level or design reads the same on every device.
 	/// </summary>
 	public static SVector3 ToSVector3(Vector3 v){
 		SVector3 sv = new SVector3();
-		sv.x = string.Empty+v.x;
-		sv.y = string.Empty + v.y;
-		sv.z = string.Empty + v.z;
+		sv.x = v.x.ToString(CultureInfo.InvariantCulture);
+		sv.y = v.y.ToString(CultureInfo.InvariantCulture);
+		sv.z = v.z.ToString(CultureInfo.InvariantCulture);
 		return sv;
 	}
 	public static SQuaternion ToSQuaternion(Quaternion q){
 		SQuaternion sv = new SQuaternion();
-		sv.x = string.Empty + q.x;
-		sv.y = string.Empty + q.y;
-		sv.z = string.Empty + q.z;
-		sv.w = string.Empty + q.w;
+		sv.x = q.x.ToString(CultureInfo.InvariantCulture);
+		sv.y = q.y.ToString(CultureInfo.InvariantCulture);
+		sv.z = q.z.ToString(CultureInfo.InvariantCulture);
+		sv.w = q.w.ToString(CultureInfo.InvariantCulture);
 		return sv;
 	}
 
@@ -350,11 +351,11 @@ public class BuildController : MonoBehaviour {
 		
 	}
 	public static Vector3 ToVector3(SVector3 sv){
-		Vector3 v = new Vector3(float.Parse(sv.x),float.Parse(sv.y),float.Parse(sv.z));
+		Vector3 v = new Vector3(float.Parse(sv.x, CultureInfo.InvariantCulture),float.Parse(sv.y, CultureInfo.InvariantCulture),float.Parse(sv.z, CultureInfo.InvariantCulture));
 		return v;
 	}
 	public static Quaternion ToQuaternion(SQuaternion sq){
-		Quaternion q = new Quaternion(float.Parse(sq.x),float.Parse(sq.y),float.Parse(sq.z),float.Parse(sq.w));
+		Quaternion q = new Quaternion(float.Parse(sq.x, CultureInfo.InvariantCulture),float.Parse(sq.y, CultureInfo.InvariantCulture),float.Parse(sq.z, CultureInfo.InvariantCulture),float.Parse(sq.w, CultureInfo.InvariantCulture));
 		return q;
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -22,9 +23,12 @@ public class ChallengeTests : SceneTest
 		return output.ToString().Trim();
 	}
 
-	[Fact]
-	public void PlayingALevelPlacesItsTargetsAndFirstTrack()
+	[Theory]
+	[InlineData("")]
+	[InlineData("de-DE")]
+	public void PlayingALevelPlacesItsTargetsAndFirstTrack(string culture)
 	{
+		CultureInfo.CurrentCulture = new CultureInfo(culture);
 		BtnChallengePlay button = Add<BtnChallengePlay>("level");
 		(button.path, button.levelIndex, button.scene) = ("challenge/alien/1", 2, "alien");
 		button.gameObject.SendMessage("OnClick");
@@ -36,7 +40,7 @@ public class ChallengeTests : SceneTest
 		EditorScene.SendAll("Start");
 		GameObject[] targets = GameObject.FindGameObjectsWithTag("target");
 		Assert.Equal(3, targets.Length);
-		Near(new Vector3(30, 5, 0), targets[1].transform.position);
+		Near(new Vector3(30, 5.5f, 0), targets[1].transform.position);
 		Near(new Vector3(2, 2, 2), targets[1].transform.localScale);
 		Near(new Vector3(5, 2, 0), bc.firstTrack.transform.position);
 		Near(new Vector3(15, 2, 0), bc.firstTrack.TrackAbsoluteEnd.position);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -37,9 +38,12 @@ public class DesignTests : SceneTest
 		Assert.Equal(3, LitJson.JsonMapper.ToObject<List<TrackPref>>(PlayerPrefs.GetString("model0", "")).Count);
 	}
 
-	[Fact]
-	public void LoadRebuildsTheSavedChain()
+	[Theory]
+	[InlineData("")]
+	[InlineData("de-DE")]
+	public void LoadRebuildsTheSavedChain(string culture)
 	{
+		CultureInfo.CurrentCulture = new CultureInfo(culture);
 		SaveChainOfThree();
 		Vector3 end2 = Piece("Track2").TrackAbsoluteEnd.position, end3 = Piece("Track3").TrackAbsoluteEnd.position;
 		BuildController bc = EditorScene.Build();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 using ZenFulcrum.Track;
@@ -10,6 +11,7 @@ public abstract class SceneTest
 	protected SceneTest()
 	{
 		Application.LoadLevel("test");
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		PlayerPrefs.DeleteAll();
 		Config.type = "rollerCreate";
 		Config.modelList.Clear();
