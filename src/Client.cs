@@ -54,16 +54,16 @@ public class Client : MonoBehaviour {
 		
 		// keycode stays set after a network message until another message replaces it, so the
 		// object keeps moving meanwhile.
-		if (keycode == "L" || Input.GetKey (KeyCode.LeftArrow)) {//向左
+		if (keycode == "L" || Input.GetKey (KeyCode.LeftArrow) && h != -1) {//向左
 			trans.Rotate (-Vector3.up * Time.deltaTime * turnSpeed);
 		}
-		if (keycode == "R" || Input.GetKey (KeyCode.RightArrow)) {//向右
+		if (keycode == "R" || Input.GetKey (KeyCode.RightArrow) && h != 1) {//向右
 			trans.Rotate (Vector3.up * Time.deltaTime * turnSpeed);
 		}
-		if (keycode == "U" || Input.GetKey (KeyCode.UpArrow)) {//向前
+		if (keycode == "U" || Input.GetKey (KeyCode.UpArrow) && v != 1) {//向前
 			trans.Translate (Vector3.forward * Time.deltaTime * goSpeed);
 		}
-		if (keycode == "D" || Input.GetKey (KeyCode.DownArrow)) {//向后
+		if (keycode == "D" || Input.GetKey (KeyCode.DownArrow) && v != -1) {//向后
 			trans.Translate (-Vector3.forward * Time.deltaTime * goSpeed);
 		}
 	}
