@@ -20,7 +20,7 @@ public class BtnTrackBenderOther : MonoBehaviour {
 
 			t.Update();
 		}else if(type == "flat"){
-			float sh = 45;
+			float snapStep = 45;
 			SimpleTransform trans = t.TrackAbsoluteEnd;
 			// Drops pitch by projecting the end direction onto the ground and snapping the heading
 			// to a multiple of 45 degrees; for example, 50 becomes 45.
@@ -31,7 +31,7 @@ public class BtnTrackBenderOther : MonoBehaviour {
 				trans.rotation = Quaternion.identity;
 			}else{
 				float angle = Mathf.Atan2(v.x,v.z)*Mathf.Rad2Deg;
-				angle = Mathf.Round(angle/sh)*sh;
+				angle = Mathf.Round(angle/snapStep)*snapStep;
 				trans.rotation = Quaternion.AngleAxis(angle,Vector3.up);
 			}
 			t.TrackAbsoluteEnd = trans;

@@ -5,12 +5,12 @@ public class NewBehaviourScript : MonoBehaviour {
 	void Awake () {
 		// Creates sixteen child objects, each with a UI Image, placed at this object's position.
 		for(int i=0;i<16;i++){
-		    GetS();
+		    AddPoint();
 		}
 	}
 	void Start(){
 	}
-	void GetS(){
+	void AddPoint(){
 	   GameObject point=new GameObject();
 	   point.AddComponent<UnityEngine.UI.Image>().rectTransform.localScale=Vector3.one;
 		 point.transform.SetParent(transform);

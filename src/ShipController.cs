@@ -42,8 +42,8 @@ public class ShipController : MonoBehaviour {
     public bool Goumai(int index,int gem)
     {
         // The gems are spent first; the ship is unlocked and saved only when UseGems succeeds.
-        bool isSuess=SourceController.instant.UseGems(gem);
-        if (isSuess==true)
+        bool isSuccess=SourceController.instant.UseGems(gem);
+        if (isSuccess==true)
         {
             upShips[index].SetActive(false);
             downShips[index].SetActive(true);
@@ -60,7 +60,7 @@ public class ShipController : MonoBehaviour {
             SourceController.instant.RefreshShow();
             PlayerPrefs.SetString("myShips",iShips);
         }    
-        return isSuess;  
+        return isSuccess;  
     }
     public void SetCurrentShip(GameObject ship)
     {

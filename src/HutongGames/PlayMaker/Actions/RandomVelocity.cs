@@ -41,8 +41,8 @@ namespace HutongGames.PlayMaker.Actions
 			Vector3 inRandomVec3 = new Vector3(randomX - v1.Value.x, randomY - v1.Value.y, randomZ - v1.Value.z); 
 			// Dividing by the magnitude gives a unit direction, so the stored length equals speed;
 			// speed 5 gives length 5.
-			Vector3 outRadonVec3 = new Vector3(inRandomVec3.x / inRandomVec3.magnitude, inRandomVec3.y / inRandomVec3.magnitude, inRandomVec3.z / inRandomVec3.magnitude);
-			storeResult.Value = outRadonVec3 * speed.Value;
+			Vector3 outRandomVec3 = new Vector3(inRandomVec3.x / inRandomVec3.magnitude, inRandomVec3.y / inRandomVec3.magnitude, inRandomVec3.z / inRandomVec3.magnitude);
+			storeResult.Value = outRandomVec3 * speed.Value;
 			Finish();
 		}
 	}
