@@ -67,7 +67,7 @@ public class MissionPlayer
         {
             // The slider takes a fraction from 0 to 1, for example 40 of 100 gives 0.4; a maxBlood
             // of 0 would give a division by zero in float, not an exception.
-            bloodSlider.sliderValue = (float)blood * 1.0f / (float)maxBlood;
+            bloodSlider.sliderValue = blood * 1.0f / maxBlood;
         }
 
     }
@@ -97,7 +97,7 @@ public class MissionPlayer
         }
         if (bloodSlider != null)
         {
-            bloodSlider.sliderValue = (float)blood * 1.0f / (float)maxBlood;
+            bloodSlider.sliderValue = blood * 1.0f / maxBlood;
         }
     }
     /// <summary>
@@ -114,7 +114,7 @@ public class MissionPlayer
         }
         if (bloodSlider != null)
         {
-            bloodSlider.sliderValue = (float)blood * 1.0f / (float)maxBlood;
+            bloodSlider.sliderValue = blood * 1.0f / maxBlood;
         }
     }
     #endregion
