@@ -60,7 +60,7 @@ public class BtnCreateTrack : MonoBehaviour {
 		rot.eulerAngles = new Vector3(0,90.0f,0);
 		GameObject go =  GameObject.Instantiate(pTrack,targetPos,rot) as GameObject;
 		Track track = go.GetComponent<Track>();
-		BuildController.instant.SetCurrentTrack(go.GetComponent<Track>()) ;
+		BuildController.instant.SetCurrentTrack(track) ;
 	}
 	// Update is called once per frame
 	void Update () {
